@@ -25,7 +25,7 @@ public static class Play {
 		new GameObject("butterfly2").AddComponent<collisiondetect>();
 	}
 
-	static GameObject Find(string name) { return Scene.objects.Find(o => o.name == name); }
+	public static GameObject Find(string name) { return Scene.objects.Find(o => o.name == name); }
 
 	public static void Begin() {
 		Application.loader = Build;

@@ -8,7 +8,6 @@ public class GameTests {
 	public GameTests() { Play.Begin(); }
 
 	static void Do(params string[] lines) { foreach (var l in lines) Play.Do(l); }
-	static GameObject Find(string name) => Scene.objects.Find(o => o.name == name);
 	static string Printed(params string[] lines) {
 		var o = new StringWriter();
 		Console.SetOut(o);
@@ -16,7 +15,7 @@ public class GameTests {
 		return o.ToString();
 	}
 	static int[] Anim() {
-		var a = Find("cat").GetComponent<Animator>();
+		var a = Play.Find("cat").GetComponent<Animator>();
 		return new[] { a.GetInteger("walk"), a.GetInteger("run"), a.GetInteger("jump") };
 	}
 
@@ -25,7 +24,7 @@ public class GameTests {
 		Assert.Equal(0, Application.loadedLevel);
 		Do("click 750 200");
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.NotNull(Find("cat"));
+		Assert.NotNull(Play.Find("cat"));
 	}
 
 	[Fact] public void HudShowsScoreAndClock() {
@@ -37,7 +36,7 @@ public class GameTests {
 		Do("click 750 200", "wait 2.5", "click 100 50", "wait 60", "click 150 50");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("0:2", GUI.labels[2]);
-		var audio = Find("cat").GetComponent<AudioSource>();
+		var audio = Play.Find("cat").GetComponent<AudioSource>();
 		Assert.True(audio.mute);
 		Do("click 150 50", "click 100 50");
 		Assert.False(audio.mute);
@@ -61,23 +60,23 @@ public class GameTests {
 	[Fact] public void CandyIsTakenByThePlayerOnly() {
 		Do("click 750 200");
 		int score = triggerdetect.score;
-		Find("candy1").SendMessage("OnTriggerEnter", Find("cat").AddComponent<Collider>());
-		Assert.NotNull(Find("candy1"));
+		Play.Find("candy1").SendMessage("OnTriggerEnter", Play.Find("cat").AddComponent<Collider>());
+		Assert.NotNull(Play.Find("candy1"));
 		Do("touch candy1");
-		Assert.Null(Find("candy1"));
+		Assert.Null(Play.Find("candy1"));
 		Assert.Equal(score + 1, triggerdetect.score);
 	}
 
 	[Fact] public void OnlyButterfly2Disappears() {
 		var log = Printed("click 750 200", "bump butterfly1", "bump butterfly2");
 		Assert.Contains("collision with butterfly1", log);
-		Assert.NotNull(Find("butterfly1"));
-		Assert.Null(Find("butterfly2"));
+		Assert.NotNull(Play.Find("butterfly1"));
+		Assert.Null(Play.Find("butterfly2"));
 	}
 
 	[Fact] public void CameraFollowsThePlayer() {
 		Do("click 750 200", "go 1 2 3", "wait 0.1");
-		var p = Find("Main Camera").transform.position;
+		var p = Play.Find("Main Camera").transform.position;
 		Assert.Equal(new[] { 1, 2.5f, 1 }, new[] { p.x, p.y, p.z });
 	}
 }
