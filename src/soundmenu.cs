@@ -6,6 +6,7 @@ public Texture2D menu1;
 	void OnGUI(){
 		GUI.backgroundColor= Color.clear;
  if(GUI.Button( new Rect(Screen.width-(menu1.width+10), Screen.height/2-50, menu1.width, menu1.height), menu1 )){
+		triggerdetect.score = 0;	// a new game starts from no candy
 		Application.LoadLevel(1);
 			 }
 			

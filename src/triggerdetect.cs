@@ -1,7 +1,7 @@
 using UnityEngine;
 public class triggerdetect : MonoBehaviour {
 	/// <summary>
-	/// Static, so the HUD reads it directly and it survives scene reloads.
+	/// Static, so the HUD reads it directly; the menu's play button resets it.
 	/// </summary>
 	public static int score =0;       //score variable start from 0
 	void Start () {

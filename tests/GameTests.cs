@@ -29,7 +29,9 @@ public class GameTests {
 
 	[Fact] public void HudShowsScoreAndClock() {
 		Do("click 750 200", "touch candy1", "wait 62.5");
-		Assert.Equal(new[] { "" + triggerdetect.score, "Time", "1:2" }, GUI.labels);
+		Assert.Equal(new[] { "1", "Time", "1:2" }, GUI.labels);
+		Do("click 20 50", "click 750 200", "wait 0.1");
+		Assert.Equal("0", GUI.labels[0]);
 	}
 
 	[Fact] public void HudPausesMutesAndLeaves() {
