@@ -98,7 +98,7 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 					animjump.SetInteger("run", 1);
 						// Each frame spent jumping starts another 0.4 s reset coroutine; its wait
 						// also stops while paused.
-						StartCoroutine(WaitAndPrint(0.4f));
+						StartCoroutine(ResetJump(0.4f));
 						
 			
 			}	
@@ -110,7 +110,7 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 			
 			{
 				animjump.SetInteger("jump", 1);
-					StartCoroutine(WaitAndPrint(0.4f));
+					StartCoroutine(ResetJump(0.4f));
 						
 			
 			}
@@ -146,7 +146,7 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 		
 		
 		}
-		IEnumerator WaitAndPrint(float waitTime) {
+		IEnumerator ResetJump(float waitTime) {
 			
 		
     yield return new WaitForSeconds(waitTime);
