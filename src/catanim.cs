@@ -9,7 +9,7 @@ public class catanim : MonoBehaviour {
 private int m = 0;	
 private int s = 0;	
 private	float time = 0.0f;
-	private	Animator animjump;
+	private	Animator animator;
 	public Texture2D controlTexture;
 	public Texture2D menu;
 	public Texture2D pause;
@@ -20,7 +20,7 @@ private	float time = 0.0f;
 	// Use this for initialization
 	void Start () {
 		
-	 animjump = GetComponent<Animator>();
+	 animator = GetComponent<Animator>();
 	}
 
 	
@@ -94,8 +94,8 @@ s = (int)time % 60;
 if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6 || UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical < -0.6)     // conditional statement says if the fpscontrol vertical value is higher 0.6 or lower -0.6 run animation
 			
 			{
-				animjump.SetInteger("jump", 1);
-					animjump.SetInteger("run", 1);
+				animator.SetInteger("jump", 1);
+					animator.SetInteger("run", 1);
 						// Each frame spent jumping starts another 0.4 s reset coroutine; its wait
 						// also stops while paused.
 						StartCoroutine(ResetJump(0.4f));
@@ -109,7 +109,7 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 		if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController._jumping == true)          // checks jumping script
 			
 			{
-				animjump.SetInteger("jump", 1);
+				animator.SetInteger("jump", 1);
 					StartCoroutine(ResetJump(0.4f));
 						
 			
@@ -120,11 +120,11 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 		// sets neither.
 		if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical >= 0.01 && UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical < 0.6 || UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical < -0.01 && UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > -0.6)// conditional statement says if the fpscontrol vertical value is higher 0 or lower 0 walk animation
 			{
-				animjump.SetInteger("walk", 1);
+				animator.SetInteger("walk", 1);
 				
 		}
 		else {                                                         // if not walking do not play animation
-		animjump.SetInteger("walk", 0);
+		animator.SetInteger("walk", 0);
 		
 	}
 			
@@ -132,13 +132,13 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
 		if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6 || UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical < -0.6)     // conditional statement says if the fpscontrol vertical value is higher 0.6 or lower -0.6 run animation
 			
 			{
-				animjump.SetInteger("run", 1);
+				animator.SetInteger("run", 1);
 				
 			}
 			
 		
 		else {
-			animjump.SetInteger("run", 0);                             // otherwise run no animation
+			animator.SetInteger("run", 0);                             // otherwise run no animation
 		
 					
 		}
@@ -152,7 +152,7 @@ if(UnitySampleAssets.Characters.FirstPerson.FirstPersonController.vertical > 0.6
     yield return new WaitForSeconds(waitTime);
 
 
-animjump.SetInteger("jump", 0);                          // waiting time for jump animtion to show
+animator.SetInteger("jump", 0);                          // waiting time for jump animtion to show
 
 }
 }
